@@ -27,6 +27,9 @@ namespace SERP.Framework.Common
 	{
 		public static TDest AutoMap<TSource, TDest>(TSource source) => source.Adapt<TSource, TDest>();
 		public static TDest AutoMap<TSource, TDest>(TSource source, TDest dest) => source.Adapt(dest);
+	}
+	public static class EnumerableExtensions
+	{
 		public static async Task<IEnumerable<TResult>> SelectAsync<T, TResult>(this IEnumerable<T> source, Func<T, Task<TResult>> selector)
 			=> await Task.WhenAll(source.Select(selector));
 	}
