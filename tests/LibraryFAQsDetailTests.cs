@@ -10,5 +10,6 @@ public class LibraryFAQsDetailTests
 		var page = await factory.CreateClient().GetStringAsync("/?id=3d5e9b10-0000-4000-8000-000000000010");
 		StringAssert.Contains(page, "How long can I keep a book?");
 		StringAssert.Contains(page, "http://localhost/files/a0b1c2d3-0000-4000-8000-000000000011/loans.pdf");
+		await factory.CreateClient().GetStringAsync("/?id=" + Guid.Empty);
 	}
 }

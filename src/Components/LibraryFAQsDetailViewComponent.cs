@@ -39,9 +39,8 @@ namespace SERP.OPACModules.LibraryFAQsDetail.Components
 			var type = HttpContext.Request.Query["type"];
 			var id = HttpContext.Request.Query["id"];
 
-			// Guid.Parse throws when the id query value is missing or not a valid identifier;
-			// there is no fallback.
-			var faq = await _faqRepository.FindAsync(GetApplicationId(), Guid.Parse(id));
+			var faq = Guid.TryParse(id, out var faqId) ? await _faqRepository.FindAsync(GetApplicationId(), faqId) : null;
+			if (faq == null) return Content(string.Empty);
 			// Files are found by the question's own Id, so the lookup depends on the question
 			// having been found.
 			var files = await (await _fileService.ListFilesByRelatedObjectAsync(GetApplicationId(), faq.Id))
