@@ -21,10 +21,10 @@ namespace SERP.OPACModules.LibraryFAQsDetail.Components
 		private readonly IFileService _fileService;
 		private readonly IFileUrlGenerator _fileUrlGenerator;
 
-		public LibraryFAQsDetailViewComponent(IFaQsRepository fAQRepository,IFileService fileService, IFileUrlGenerator fileUrlGenerator,
+		public LibraryFAQsDetailViewComponent(IFaQsRepository faqRepository,IFileService fileService, IFileUrlGenerator fileUrlGenerator,
 			IServiceProvider serviceProvider, IPluginCatalog pluginCatalog, IPortalSettingService portalSettingService, TenantSettings tenantSetting) : base(serviceProvider, pluginCatalog, portalSettingService, tenantSetting)
 		{
-			_faqRepository = fAQRepository  ;
+			_faqRepository = faqRepository;
 			_fileService = fileService;
 			_fileUrlGenerator = fileUrlGenerator;
 		}
